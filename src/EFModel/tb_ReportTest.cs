@@ -1,0 +1,29 @@
+namespace MESClassLibrary.EFModel
+{
+    using System;
+    
+    public partial class tb_ReportTest
+    {
+        /// <summary>
+        /// Like tb_ReportA1 without Location, Project or workClass.
+        /// </summary>
+        public long ID { get; set; }
+        public string barCode { get; set; }
+        public string side { get; set; }
+        public string inspectResult { get; set; }
+        public string reason { get; set; }
+        /// <summary>
+        /// Nullable time.
+        /// </summary>
+        public Nullable<System.DateTime> createTime { get; set; }
+        /// <summary>
+        /// inspectTimes is text.
+        /// </summary>
+        public string inspectTimes { get; set; }
+        public string remark1 { get; set; }
+        public string weizhi { get; set; }
+        public string station { get; set; }
+        public string damnPosition { get; set; }
+        public string remark2 { get; set; }
+    }
+}

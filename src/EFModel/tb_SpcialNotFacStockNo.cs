@@ -1,0 +1,11 @@
+namespace MESClassLibrary.EFModel
+{
+    public partial class tb_SpcialNotFacStockNo
+    {
+        /// <summary>
+        /// A list of stock numbers kept as single values; nothing here prevents duplicates.
+        /// </summary>
+        public string ID { get; set; }
+        public string NotFacStockNo { get; set; }
+    }
+}

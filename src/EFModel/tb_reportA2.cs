@@ -1,0 +1,30 @@
+namespace MESClassLibrary.EFModel
+{
+    using System;
+    
+    public partial class tb_reportA2
+    {
+        /// <summary>
+        /// Same members as tb_ReportA1 in a different order. Mapping is by name, so the order does
+        /// not matter.
+        /// </summary>
+        public long ID { get; set; }
+        public string barCode { get; set; }
+        public string side { get; set; }
+        public string inspectResult { get; set; }
+        public string reason { get; set; }
+        public Nullable<System.DateTime> createTime { get; set; }
+        /// <summary>
+        /// inspectTimes is text.
+        /// </summary>
+        public string inspectTimes { get; set; }
+        public string remark1 { get; set; }
+        public string weizhi { get; set; }
+        public string station { get; set; }
+        public string damnPosition { get; set; }
+        public string remark2 { get; set; }
+        public string workClass { get; set; }
+        public string Location { get; set; }
+        public string Project { get; set; }
+    }
+}
