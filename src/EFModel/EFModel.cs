@@ -341,9 +341,8 @@ namespace MESClassLibrary.EFModel
         public string ID { get; set; }
     }
 
-    public class tb_Config
+    public partial class tb_Config
     {
-        public string ID { get; set; }
         public string name { get; set; }
         public string value { get; set; }
         public string des { get; set; }

@@ -1,5 +1,4 @@
 using MESClassLibrary.BLL.Log;
-using MESClassLibrary.DAL.HR_Pay;
 using MESClassLibrary.DAL.Mistake247;
 using System;
 using System.Data;
