@@ -570,8 +570,12 @@ sealed class Translator
                 ?? throw new SqlError(4121, $"Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo.{f.FunctionName.Value}\", or the name is ambiguous.");
             return new Sql($"{udf.SqliteName}({string.Join(", ", f.Parameters.Select(p => Scalar(p, scope).Text))})", udf.ReturnType);
         }
-        string Part(int i) => Literal(f.Parameters[i] is ColumnReferenceExpression c ? c.MultiPartIdentifier.Identifiers[0].Value.ToLowerInvariant()
-            : f.Parameters[i] is StringLiteral s ? s.Value.ToLowerInvariant() : throw new SqlError(1023, "Invalid parameter 1 specified for " + name + "."));
+        string Part(int i) => Literal(f.Parameters[i] switch
+        {
+            ColumnReferenceExpression c => c.MultiPartIdentifier.Identifiers[0].Value,
+            Literal l => l.Value,
+            _ => throw new SqlError(1023, "Invalid parameter 1 specified for " + name + "."),
+        });
         List<Sql> Args(int from = 0) => f.Parameters.Skip(from).Select(p => Scalar(p, scope)).ToList();
         string Join(List<Sql> a) => string.Join(", ", a.Select(x => x.Text));
         string over = f.OverClause == null ? "" : Over(f.OverClause, scope);
