@@ -107,6 +107,7 @@ namespace MESClassLibrary.Tests
         [Fact]
         public void J4_each_SearchInfoAll_filter_narrows_and_no_match_gives_an_empty_array()
         {
+            AddProduct(null, "untyped");
             string typeId = AddType(Db.Code("T"));
             tb_Product a = AddProduct(typeId, "alpha", "PA-1");
             AddProduct(typeId, "beta", "PB-2");

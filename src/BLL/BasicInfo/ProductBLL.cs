@@ -112,8 +112,8 @@ namespace MESClassLibrary.BLL.BasicInfo
                 if (!string.IsNullOrEmpty(productTypeID))
                 {
                     // The type filter is an exact match, while the stock, name and part filters
-                    // are substring matches that skip rows whose field is null.
-                    lty = lty.Where(p => p.ProductTypeID.Equals(productTypeID)).ToList<tb_Product>();
+                    // are substring matches; all of them skip rows whose field is null.
+                    lty = lty.Where(p => productTypeID.Equals(p.ProductTypeID)).ToList<tb_Product>();
                 }
                 if (!string.IsNullOrEmpty(productName))
                 {
