@@ -140,15 +140,15 @@ namespace MESClassLibrary.BLL.PunchAndWeld
                                 dbo.tb_Station ON dbo.tb_PunchAndStation.StationID = dbo.tb_Station.StationID LEFT OUTER JOIN
                                 dbo.tb_Product AS tb_Product_1 ON dbo.tb_PunchAndStation.ProductID1 = tb_Product_1.ProductID where 1=1 and 
                                 ProductID1=@ProductID1 and ProductID2=@ProductID2 and ProductID3=@ProductID3 and ProductID4=@ProductID4 and ProductID5=@ProductID5 and ID <> @ID ";
-                // The IDs are passed as strings. Convert.ToString gives an empty string for a null
-                // ID, and an empty string matches no stored ID.
+                // The IDs are passed as strings. A null ID is sent as an empty string, which matches
+                // no stored ID.
                 SqlParameter[] Parameters = new SqlParameter[] {
-                    new SqlParameter("@ProductID1", Convert.ToString(md.ProductID1)),
-                    new SqlParameter("@ProductID2", Convert.ToString(md.ProductID2)),
-                    new SqlParameter("@ProductID3", Convert.ToString(md.ProductID3)),
-                    new SqlParameter("@ProductID4", Convert.ToString(md.ProductID4)),
-                    new SqlParameter("@ProductID5", Convert.ToString(md.ProductID5)),
-                    new SqlParameter("@ID", Convert.ToString(md.ID))
+                    new SqlParameter("@ProductID1", md.ProductID1 ?? ""),
+                    new SqlParameter("@ProductID2", md.ProductID2 ?? ""),
+                    new SqlParameter("@ProductID3", md.ProductID3 ?? ""),
+                    new SqlParameter("@ProductID4", md.ProductID4 ?? ""),
+                    new SqlParameter("@ProductID5", md.ProductID5 ?? ""),
+                    new SqlParameter("@ID", md.ID ?? "")
                     };
                 DataTable dt = SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, comm, Parameters).Tables[0];
                 if (dt != null && dt.Rows.Count > 0)
