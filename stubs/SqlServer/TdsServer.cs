@@ -248,17 +248,22 @@ sealed class TdsConnection
             string name = nameLength == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "unsupported") : r.Unicode(nameLength);
             r.U16();
             List<Param> parameters = new();
+            string notSupplied = null;
             while (r.More && r.Peek() is not (0x80 or 0xFF))
             {
                 string pname = r.BVarChar();
-                r.U8();
+                byte status = r.U8();
                 (SqlType type, object value) = ReadValue(r);
-                parameters.Add(new Param(pname, type, value));
+                // A parameter sent as "default" (a null Value on the client) is not supplied.
+                if ((status & 0x02) != 0) notSupplied ??= pname;
+                else parameters.Add(new Param(pname, type, value));
             }
             List<Result> results;
             if (name == "sp_executesql")
                 results = parameters.Count == 0
                     ? new List<Result> { new ErrorResult(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.") }
+                    : notSupplied != null
+                    ? new List<Result> { new ErrorResult(8178, $"The parameterized query '({parameters.ElementAtOrDefault(1)?.Value}){parameters[0].Value}' expects the parameter '{notSupplied}', which was not supplied.") }
                     : engine.Batch(session, (string)parameters[0].Value, parameters.Skip(2).ToList());
             else
                 results = engine.Call(session, name, parameters);
