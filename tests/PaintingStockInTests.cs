@@ -56,9 +56,13 @@ namespace MESClassLibrary.Tests
             StockIn(Today.AddHours(12), "红色，保险杠，前，A型", 1, "0");
             StockIn(Yesterday.AddHours(22), "白色，保险杠，后，C型", 3);
             StockIn(Yesterday.AddHours(22), "白色，门槛，右，D型");
+            // The edges: 19:30:00 is the day shift's, 07:30:00 neither window's, 19:30:00 of yesterday the night's.
+            StockIn(Today.AddHours(19.5), "红色，保险杠，前，A型");
+            StockIn(Today.AddHours(7.5), "红色，门槛，左，B型");
+            StockIn(Yesterday.AddHours(19.5), "红色，门槛，左，B型");
 
-            Assert.Equal(new[] { 2, 1 }, Added(a, Counts(bll.SearchInfoA())));
-            Assert.Equal(new[] { 3, 1 }, Added(bByA, Counts(bll.SearchInfoBByA())));
+            Assert.Equal(new[] { 3, 1 }, Added(a, Counts(bll.SearchInfoA())));
+            Assert.Equal(new[] { 3, 2 }, Added(bByA, Counts(bll.SearchInfoBByA())));
         }
 
         [Fact]
@@ -78,18 +82,6 @@ namespace MESClassLibrary.Tests
             int[] aByBAdded = aByB == null ? null : Added(aByB, Counts(bll.SearchInfoAByB()));
             Assert.Equal(Evening ? new[] { 1, 2 } : Morning ? new[] { 3, 1 } : null, bAdded);
             Assert.Equal(Evening ? new[] { 2, 1 } : Morning ? new[] { 1, 3 } : null, aByBAdded);
-        }
-
-        [Fact]
-        public void J12_a_row_at_19_30_00_is_the_day_shifts_and_one_at_07_30_00_the_nights()
-        {
-            int[] a = Counts(bll.SearchInfoA()), bByA = Counts(bll.SearchInfoBByA());
-            StockIn(Today.AddHours(19.5), "红色，保险杠，前，A型");
-            StockIn(Today.AddHours(7.5), "红色，门槛，左，B型");
-            StockIn(Yesterday.AddHours(19.5), "红色，门槛，左，B型");
-
-            Assert.Equal(new[] { 1, 0 }, Added(a, Counts(bll.SearchInfoA())));
-            Assert.Equal(new[] { 0, 1 }, Added(bByA, Counts(bll.SearchInfoBByA())));
         }
 
         [Fact]
