@@ -171,6 +171,10 @@ sealed class Engine
             {
                 scope.Output.Add(Translate(e));
             }
+            catch (Exception e) when (e is FormatException or InvalidCastException or OverflowException or NotSupportedException or ArgumentException)
+            {
+                scope.Output.Add(new ErrorResult(50000, e.Message));
+            }
             finally
             {
                 current = saved;
@@ -369,24 +373,19 @@ sealed class Engine
                 break;
             case SetVariableStatement set when set.Expression != null && set.Variable != null:
             {
-                object value = Evaluate(set.Expression, scope).Value;
-                if (set.AssignmentKind != AssignmentKind.Equals)
+                ScalarExpression value = set.AssignmentKind == AssignmentKind.Equals ? set.Expression : new BinaryExpression
                 {
-                    Variable v = scope.Get(set.Variable.Name);
-                    value = Evaluate(new BinaryExpression
+                    FirstExpression = set.Variable,
+                    SecondExpression = set.Expression,
+                    BinaryExpressionType = set.AssignmentKind switch
                     {
-                        FirstExpression = set.Variable,
-                        SecondExpression = set.Expression,
-                        BinaryExpressionType = set.AssignmentKind switch
-                        {
-                            AssignmentKind.AddEquals => BinaryExpressionType.Add,
-                            AssignmentKind.SubtractEquals => BinaryExpressionType.Subtract,
-                            AssignmentKind.MultiplyEquals => BinaryExpressionType.Multiply,
-                            _ => BinaryExpressionType.Divide,
-                        },
-                    }, scope).Value;
-                }
-                Assign(scope, set.Variable.Name, value);
+                        AssignmentKind.AddEquals => BinaryExpressionType.Add,
+                        AssignmentKind.SubtractEquals => BinaryExpressionType.Subtract,
+                        AssignmentKind.MultiplyEquals => BinaryExpressionType.Multiply,
+                        _ => BinaryExpressionType.Divide,
+                    },
+                };
+                Assign(scope, set.Variable.Name, Evaluate(value, scope).Value);
                 break;
             }
             case IfStatement ifs:

@@ -1,7 +1,6 @@
 // Part of the SQL Server stand-in (see Program.cs): the T-SQL types it knows, how a value of each is
 // kept in SQLite and how it is handed back to a client.
 using System.Globalization;
-using System.Numerics;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
 namespace SqlServerStandIn;
@@ -185,7 +184,6 @@ sealed record SqlType(TypeKind Kind, int Length = 0, bool Max = false, byte Prec
         return type ?? Int;
     }
 
-    public static BigInteger Pow10(int n) => BigInteger.Pow(10, n);
 }
 
 /// <summary>An error reported to the client as SQL Server would, with its number.</summary>

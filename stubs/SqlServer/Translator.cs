@@ -435,19 +435,12 @@ sealed class Translator
             case BinaryExpression bin:
                 return Arithmetic(Scalar(bin.FirstExpression, scope), Scalar(bin.SecondExpression, scope), bin.BinaryExpressionType);
             case SearchedCaseExpression sc:
-            {
-                List<Sql> thens = sc.WhenClauses.Select(w => Scalar(w.ThenExpression, scope)).ToList();
-                Sql? other = sc.ElseExpression == null ? null : Scalar(sc.ElseExpression, scope);
-                string whens = string.Join(" ", sc.WhenClauses.Select((w, i) => $"WHEN {Bool(w.WhenExpression, scope)} THEN {thens[i].Text}"));
-                return new Sql($"(CASE {whens}{(other == null ? "" : " ELSE " + other.Value.Text)} END)", CaseType(thens, other));
-            }
+                return Case("", sc.WhenClauses.Select(w => Bool(w.WhenExpression, scope)).ToList(), sc.WhenClauses.Select(w => w.ThenExpression), sc.ElseExpression, scope);
             case SimpleCaseExpression sc:
             {
                 Sql input = Scalar(sc.InputExpression, scope);
-                List<Sql> thens = sc.WhenClauses.Select(w => Scalar(w.ThenExpression, scope)).ToList();
-                Sql? other = sc.ElseExpression == null ? null : Scalar(sc.ElseExpression, scope);
-                string whens = string.Join(" ", sc.WhenClauses.Select((w, i) => $"WHEN {Comparable(input, Scalar(w.WhenExpression, scope)).Item2} THEN {thens[i].Text}"));
-                return new Sql($"(CASE {input.Text} {whens}{(other == null ? "" : " ELSE " + other.Value.Text)} END)", CaseType(thens, other));
+                return Case(input.Text + " ", sc.WhenClauses.Select(w => Comparable(input, Scalar(w.WhenExpression, scope)).Item2).ToList(),
+                    sc.WhenClauses.Select(w => w.ThenExpression), sc.ElseExpression, scope);
             }
             case ScalarSubquery sub:
             {
@@ -487,8 +480,15 @@ sealed class Translator
         }
     }
 
-    static SqlType CaseType(List<Sql> thens, Sql? other) =>
-        thens.Select(t => t.Type).Append(other?.Type).FirstOrDefault(t => t != null);
+    /// <summary>A CASE; its type is that of its first result that has one.</summary>
+    Sql Case(string input, List<string> conditions, IEnumerable<ScalarExpression> results, ScalarExpression otherwise, QueryScope scope)
+    {
+        List<Sql> thens = results.Select(r => Scalar(r, scope)).ToList();
+        Sql? other = otherwise == null ? null : Scalar(otherwise, scope);
+        string whens = string.Join(" ", conditions.Select((c, i) => $"WHEN {c} THEN {thens[i].Text}"));
+        return new Sql($"(CASE {input}{whens}{(other == null ? "" : " ELSE " + other.Value.Text)} END)",
+            thens.Select(t => t.Type).Append(other?.Type).FirstOrDefault(t => t != null));
+    }
 
     Sql Convert(SqlType target, Sql value, string style) =>
         new($"tsql_convert({Literal(target.Code)}, {value.Text}, {style ?? "NULL"}, {Literal(value.Type?.Code ?? "")})", target);
