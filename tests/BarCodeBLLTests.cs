@@ -48,6 +48,7 @@ namespace MESClassLibrary.Tests
             Assert.IsType<DateTime>(Stored(md.ID)["PrintTime"]);
 
             Assert.Equal(md.BarCode, bll.SearchInfo(stationNo).Rows[0]["BarCode"]);
+            Assert.Contains(bll.SearchInfoAll().Rows.Cast<DataRow>(), r => (string)r["BarCode"] == md.BarCode);
             Assert.True(bll.DelBarCode(new BarCodeModel { BarCode = md.BarCode }));
             Assert.Equal(0, bll.SearchInfo(stationNo).Rows.Count);
             Assert.DoesNotContain(bll.SearchInfoAll().Rows.Cast<DataRow>(), r => (string)r["BarCode"] == md.BarCode);
