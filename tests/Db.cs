@@ -21,6 +21,14 @@ namespace MESClassLibrary.Tests
             return SqlHelper.ExecuteDataset(SqlHelper.GetConnSting(), CommandType.Text, sql, Parameters(nameValuePairs)).Tables[0];
         }
 
+        /// <summary>A stock-in row of a barcode and the inspection of that barcode, both at the given time.</summary>
+        public static void StockIn(string barcode, string pass, DateTime time, string inspectResult, string workClass, string productInfo)
+        {
+            Execute("insert into tb_StockIn(ID,barcode,pass,createTime) values(@id,@b,@p,@t)", "@id", Id(), "@b", barcode, "@p", pass, "@t", time);
+            Execute("insert into tb_InspectResult(ID,barcode,inspectResult,workClass,productInfo,createTime) values(@id,@b,@r,@w,@i,@t)",
+                "@id", Id(), "@b", barcode, "@r", inspectResult, "@w", workClass, "@i", productInfo, "@t", time);
+        }
+
         public static string Id()
         {
             return Guid.NewGuid().ToString();

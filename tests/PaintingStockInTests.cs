@@ -30,10 +30,7 @@ namespace MESClassLibrary.Tests
         {
             for (int i = 0; i < rows; i++)
             {
-                string barcode = Db.Code("PB");
-                Db.Execute("insert into tb_StockIn(ID,barcode,pass,createTime) values(@id,@b,@p,@t)", "@id", Db.Id(), "@b", barcode, "@p", pass, "@t", time);
-                Db.Execute("insert into tb_InspectResult(ID,barcode,inspectResult,productInfo,createTime) values(@id,@b,N'合格',@i,@t)",
-                    "@id", Db.Id(), "@b", barcode, "@i", productInfo, "@t", time);
+                Db.StockIn(Db.Code("PB"), pass, time, "合格", null, productInfo);
             }
         }
 

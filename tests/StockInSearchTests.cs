@@ -28,9 +28,7 @@ namespace MESClassLibrary.Tests
             };
             foreach (object[] r in rows)
             {
-                Db.Execute("insert into tb_StockIn(ID,barcode,pass,createTime) values(@id,@b,@p,@t)", "@id", Db.Id(), "@b", r[0], "@p", r[1], "@t", r[2]);
-                Db.Execute("insert into tb_InspectResult(ID,barcode,inspectResult,workClass,productInfo,createTime) values(@id,@b,@r,@w,@i,@t)",
-                    "@id", Db.Id(), "@b", r[0], "@r", r[3], "@w", r[4], "@i", r[5], "@t", r[2]);
+                Db.StockIn((string)r[0], (string)r[1], (DateTime)r[2], (string)r[3], (string)r[4], (string)r[5]);
             }
             return barcodes;
         }
