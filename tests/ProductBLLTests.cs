@@ -64,7 +64,6 @@ namespace MESClassLibrary.Tests
         {
             string typeId = AddType(Db.Code("T"));
             tb_Product p = AddProduct(typeId, "before");
-            string stockNo = p.StockNo;
 
             p.ProductName = "after";
             p.Rows = 3;
@@ -75,7 +74,7 @@ namespace MESClassLibrary.Tests
             Assert.Equal("after", stored.ProductName);
             Assert.Equal(3, stored.Rows);
             Assert.Null(stored.DeviceNo);
-            Assert.Equal(stockNo, stored.StockNo);
+            Assert.Equal(p.StockNo, stored.StockNo);
             Assert.Equal("a.pdf", stored.PicturePath);
 
             Assert.True(bll.UpdatePDF(p.ProductID, "b.pdf"));

@@ -56,9 +56,8 @@ namespace MESClassLibrary.BLL.BasicInfo
                 {
                     return false;
                 }               
-                // Only these columns are written. StockNo is absent, so an update never changes a
-                // product's stock number even though it is checked above.
-                string[] fields = { "ProductTypeID", "PartName","ProductName", "ColorName", "PartNo", "Rows", "Cols", "Layers","Des", "isImport" };
+                // Only these columns are written.
+                string[] fields = { "ProductTypeID", "StockNo", "PartName","ProductName", "ColorName", "PartNo", "Rows", "Cols", "Layers","Des", "isImport" };
                 // PicturePath is not in the field list, so this assignment does not reach the
                 // database; the stored path is changed only through UpdatePDF.
                 md.PicturePath = ""; 
