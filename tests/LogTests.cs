@@ -16,23 +16,24 @@ namespace MESClassLibrary.Tests
         }
 
         [Fact]
-        public void J9_AddInfo_logs_the_error_with_its_source_and_an_open_search_finds_it()
+        public void J9_AddInfo_logs_the_error_with_its_source_and_today_as_both_bounds_finds_it()
         {
             string content = Db.Code("E");
             LogErrBLL.AddInfo(content, MethodBase.GetCurrentMethod());
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
 
-            DataRow row = WithContent(new LogErrBLL().SearchInfoByTime("0", "0"), "ErrContent", content).Single();
-            Assert.Equal("LogTests.J9_AddInfo_logs_the_error_with_its_source_and_an_open_search_finds_it", row["ErrSource"]);
-            Assert.Empty(WithContent(new LogErrBLL().SearchInfoByTime("0", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), "ErrContent", content));
+            DataRow row = WithContent(new LogErrBLL().SearchInfoByTime(today, today), "ErrContent", content).Single();
+            Assert.Equal("LogTests.J9_AddInfo_logs_the_error_with_its_source_and_today_as_both_bounds_finds_it", row["ErrSource"]);
+            string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            Assert.Empty(WithContent(new LogErrBLL().SearchInfoByTime(yesterday, yesterday), "ErrContent", content));
         }
 
         [Fact]
         public void J9_a_failing_call_returns_null_and_leaves_its_error_in_the_log()
         {
-            DateTime before = DateTime.Now.AddSeconds(-1);
             Assert.Null(new LogSysBLL().SearchInfoByTime("not a date", "0"));
 
-            DataTable log = new LogErrBLL().SearchInfoByTime(before.ToString("yyyy-MM-dd HH:mm:ss"), "0");
+            DataTable log = new LogErrBLL().SearchInfoByTime(DateTime.Today.ToString("yyyy-MM-dd"), "0");
             Assert.Contains(log.Rows.Cast<DataRow>(), r => (string)r["ErrSource"] == "LogSysBLL.SearchInfoByTime");
         }
 

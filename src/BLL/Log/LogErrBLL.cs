@@ -29,13 +29,11 @@ namespace MESClassLibrary.BLL.Log
 
                 if (stime != "0")
                 {
-                    // Unlike LogSysBLL, no time of day is appended. A date-only etime therefore
-                    // ends at midnight at the start of that day.
-                    startTime = Convert.ToDateTime(stime);
+                    startTime = Convert.ToDateTime(stime+" 00:00:00");
                 }
                 if (etime != "0")
                 {
-                    endTime = Convert.ToDateTime(etime);
+                    endTime = Convert.ToDateTime(etime+" 23:59:59");
                 }
 
                 return da.Search_InfoByTime(startTime, endTime);
