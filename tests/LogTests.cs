@@ -15,17 +15,23 @@ namespace MESClassLibrary.Tests
             return t.Rows.Cast<DataRow>().Where(r => (r[column] as string ?? "").Contains(content)).ToArray();
         }
 
+        /// <summary>The one row holding content that search finds with today as both bounds; yesterday as both finds none.</summary>
+        private static DataRow FoundWithTodayOnly(Func<string, string, DataTable> search, string column, string content)
+        {
+            string today = DateTime.Today.ToString("yyyy-MM-dd"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            DataRow row = WithContent(search(today, today), column, content).Single();
+            Assert.Empty(WithContent(search(yesterday, yesterday), column, content));
+            return row;
+        }
+
         [Fact]
         public void J9_AddInfo_logs_the_error_with_its_source_and_today_as_both_bounds_finds_it()
         {
             string content = Db.Code("E");
             LogErrBLL.AddInfo(content, MethodBase.GetCurrentMethod());
-            string today = DateTime.Today.ToString("yyyy-MM-dd");
 
-            DataRow row = WithContent(new LogErrBLL().SearchInfoByTime(today, today), "ErrContent", content).Single();
+            DataRow row = FoundWithTodayOnly(new LogErrBLL().SearchInfoByTime, "ErrContent", content);
             Assert.Equal("LogTests.J9_AddInfo_logs_the_error_with_its_source_and_today_as_both_bounds_finds_it", row["ErrSource"]);
-            string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
-            Assert.Empty(WithContent(new LogErrBLL().SearchInfoByTime(yesterday, yesterday), "ErrContent", content));
         }
 
         [Fact]
@@ -42,12 +48,9 @@ namespace MESClassLibrary.Tests
         {
             string content = Db.Code("S");
             LogSysBLL.AddInfo(content, MethodBase.GetCurrentMethod());
-            string today = DateTime.Today.ToString("yyyy-MM-dd");
 
-            DataRow row = WithContent(new LogSysBLL().SearchInfoByTime(today, today), "SysContent", content).Single();
+            DataRow row = FoundWithTodayOnly(new LogSysBLL().SearchInfoByTime, "SysContent", content);
             Assert.Equal("LogTests.J10_a_system_log_of_today_is_found_with_today_as_both_bounds", row["SysSource"]);
-            string yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
-            Assert.Empty(WithContent(new LogSysBLL().SearchInfoByTime(yesterday, yesterday), "SysContent", content));
         }
     }
 }
