@@ -45,6 +45,7 @@ namespace MESClassLibrary.DAL.painting
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #a(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)        
@@ -98,6 +99,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #c(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)
@@ -134,6 +136,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #c(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)
@@ -184,6 +187,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #d(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)
@@ -219,6 +223,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #d(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)
@@ -267,6 +272,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #b(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)
@@ -319,6 +325,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #a(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)     
@@ -408,6 +415,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #a(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)     
@@ -478,6 +486,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #a(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)     
@@ -550,6 +559,7 @@ SELECT COUNT(*) AS c1 ,
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
                         WHILE @@FETCH_STATUS = 0
                             BEGIN
+		                        SET @productInfo=NULL
 		                        SELECT TOP 1 @productInfo=productInfo FROM dbo.tb_InspectResult WHERE barcode=@barcode ORDER BY createTime DESC
 		                        
 		                        insert into #a(BarCode,ProductInfo,CreateTime) values(@barcode,@productInfo,@createTime)     
