@@ -25,11 +25,12 @@ namespace MESClassLibrary.DAL.painting
             try
             {
  
-                // Current day shift only. The window runs from 07:30:01 to 19:30:00 today. BETWEEN
-                // includes both ends, so the night shift starts at 19:30:01 to keep a row at
-                // exactly 19:30:00 from being counted twice. CONVERT style 120 gives 'yyyy-mm-dd
-                // hh:mi:ss', and SUBSTRING 1..10 keeps only the date, for example '2020-05-10',
-                // before the time of day is appended.
+                // Current day shift only. The window runs from 07:30:00.003, the first datetime
+                // value after 07:30:00, to 19:30:00 today. BETWEEN includes both ends, so the night
+                // shift starts at 19:30:00.003 to keep a row at exactly 19:30:00 from being counted
+                // twice, and a row stamped within the second after either edge still has a shift.
+                // CONVERT style 120 gives 'yyyy-mm-dd hh:mi:ss', and SUBSTRING 1..10 keeps only the
+                // date, for example '2020-05-10', before the time of day is appended.
                 string str = @"DECLARE @barcode nvarchar(100),
                         @productInfo nvarchar(100),
                         @createTime dateTime
@@ -39,7 +40,7 @@ namespace MESClassLibrary.DAL.painting
                         create table #a (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:01')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00.003')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -93,7 +94,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #c (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:01')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 23:59:59') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00.003')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 23:59:59') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -117,7 +118,7 @@ SELECT COUNT(*) AS c1 ,
                 }
                 // Between midnight and 07:30 the night shift started the day before, so the lower
                 // bound goes back one day with DATEADD. For example, at 03:00 on the 10th this
-                // counts rows from 19:30:01 on the 9th through 07:30:00 on the 10th.
+                // counts rows from 19:30:00.003 on the 9th through 07:30:00 on the 10th.
                 if (DateTime.Now > DateTime.Parse(DateTime.Now.ToShortDateString() + " 00:00:00") && DateTime.Now < DateTime.Parse(DateTime.Now.ToShortDateString() + " 07:30:00"))
                 {
 
@@ -130,7 +131,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #c (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:01'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00.003'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -163,7 +164,7 @@ SELECT COUNT(*) AS c1 ,
 
         /// <summary>
         /// Counts the day shift before the current night shift. In the evening that is today's
-        /// 07:30:01–19:30:00. After midnight it is the same window on the previous day.
+        /// 07:30:00.003–19:30:00. After midnight it is the same window on the previous day.
         /// </summary>
         public DataTable SearchInfoAByB()
         {
@@ -181,7 +182,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #d (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:01')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00.003')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -217,7 +218,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #d (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:01'))  AND DATEADD(day,-1,CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00')) AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00.003'))  AND DATEADD(day,-1,CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00')) AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -249,8 +250,8 @@ SELECT COUNT(*) AS c1 ,
 
         /// <summary>
         /// Counts the night shift that ended this morning, whatever the current time is. The window
-        /// runs from 19:30:00 yesterday to 07:29:59 today. These bounds are one second earlier than
-        /// the ones used in SearchInfoB.
+        /// runs from 19:30:00 yesterday to 07:29:59 today. These bounds are earlier than the ones
+        /// used in SearchInfoB: it ends one second earlier and takes in 19:30:00 itself.
         /// </summary>
         public DataTable SearchInfoBByA()
         {
@@ -319,7 +320,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #a (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:01')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00.003')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -409,7 +410,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #a (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:01')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 23:59:59') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00.003')  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 23:59:59') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -480,7 +481,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #a (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:01'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE createTime BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00.003'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
@@ -535,8 +536,8 @@ SELECT COUNT(*) AS c1 ,
                 ;
                 }
                 // From 07:30 to 19:30 the night just finished is the current night window, so this
-                // branch uses yesterday 19:30:01 to today 07:30:00, the same as the after-midnight
-                // branch.
+                // branch uses yesterday 19:30:00.003 to today 07:30:00, the same as the
+                // after-midnight branch.
                 if (DateTime.Now > DateTime.Parse(DateTime.Now.ToShortDateString() + " 07:30:00") && DateTime.Now < DateTime.Parse(DateTime.Now.ToShortDateString() + " 19:30:00"))
                 {
 
@@ -553,7 +554,7 @@ SELECT COUNT(*) AS c1 ,
                         create table #a (BarCode nvarchar(100),productInfo nvarchar(100),createTime dateTime)
                         --truncate table #c
                         DECLARE cursor_name CURSOR FOR --定义游标
-                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE [createTime] BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:01'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
+                            SELECT  barcode,CreateTime FROM dbo.tb_StockIn WHERE [createTime] BETWEEN DATEADD(day,-1, CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 19:30:00.003'))  AND CONVERT(DATETIME,SUBSTRING(CONVERT(NVARCHAR(50),GETDATE(),120),1,10)+ ' 07:30:00') AND pass=1 
                             ORDER BY createTime DESC
                         OPEN cursor_name --打开游标
                         FETCH NEXT FROM cursor_name INTO  @barcode ,@createTime  --抓取下一行游标数据
