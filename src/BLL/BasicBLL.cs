@@ -9,7 +9,7 @@ namespace MESClassLibrary.BLL
 {
     /// <summary>
     /// Generic CRUD over BaseDAL. Failures show up as false, null or an empty list instead of
-    /// exceptions; only UpdateInfo logs them.
+    /// exceptions; each one is logged through LogErrBLL.
     /// </summary>
     public class BasicBLL<T> where T : class, new()
     {
@@ -36,7 +36,7 @@ namespace MESClassLibrary.BLL
             }
             catch (Exception ex)
             {
-                // The exception is swallowed without logging, so the cause of the failure is lost.
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return false;
             }
         }
@@ -89,6 +89,7 @@ namespace MESClassLibrary.BLL
             }
             catch (Exception ex)
             {
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return false;
             }
         }
@@ -118,6 +119,7 @@ namespace MESClassLibrary.BLL
             {
                 // A total of 0 marks failure, but an empty table also gives 0, so callers need the
                 // null return to tell the two apart.
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 total = 0;
                 return null;
             }
@@ -133,13 +135,14 @@ namespace MESClassLibrary.BLL
         {
             try
             {
-                // An unknown property name throws inside the try and comes back as an empty list,
-                // the same as finding no matches.
+                // An unknown property name throws inside the try and comes back, logged, as an
+                // empty list, the same as finding no matches.
                 List<T> lts = db.GetListBy(LambdaHelper.CreateEqual<T>(keyname, keyvalue)).ToList();
                 return lts;
             }
             catch (Exception ex)
             {
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return new List<T>();
             }
         }
@@ -161,6 +164,7 @@ namespace MESClassLibrary.BLL
             }
             catch (Exception ex)
             {
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return new List<T>();
             }
         }
@@ -186,6 +190,7 @@ namespace MESClassLibrary.BLL
             }
             catch (Exception ex)
             {
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 total = 0;
                 return null;
             }
@@ -208,6 +213,7 @@ namespace MESClassLibrary.BLL
             catch (Exception ex)
             {
                 // Null covers both a missing ID and a lookup that threw.
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 T md = null;
                 return md;
             }
@@ -226,6 +232,7 @@ namespace MESClassLibrary.BLL
             catch (Exception ex)
             {
                 // Returns null on failure, unlike the key searches, which return an empty list.
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return null;
             }
         }
@@ -242,6 +249,7 @@ namespace MESClassLibrary.BLL
             }
             catch (Exception ex)
             {
+                LogErrBLL.AddInfo(ex.ToString(), System.Reflection.MethodBase.GetCurrentMethod());
                 return new List<T>();
             }
         }
